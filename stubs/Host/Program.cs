@@ -22,9 +22,9 @@ namespace Valraria.Host
             Print(grid);
             foreach (var central in args)
             {
-                picker.SelectedIndex = picker.Items.IndexOf(central);
                 Console.WriteLine();
                 Console.WriteLine(central);
+                picker.SelectedIndex = picker.Items.IndexOf(central);
                 Print(grid);
             }
         }
