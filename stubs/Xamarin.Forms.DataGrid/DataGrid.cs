@@ -40,7 +40,8 @@ namespace Xamarin.Forms.DataGrid
             foreach (var item in itemsSource ?? new object[0])
             {
                 var cells = Columns.Select(c => string.Format(c.StringFormat, item.GetType().GetProperty(c.PropertyName).GetValue(item)));
-                AddRow(++row, RowsBackgroundColorPalette[(row - 1) % RowsBackgroundColorPalette.Count], cells, FontSize, Color.Default);
+                var background = RowsBackgroundColorPalette[row % RowsBackgroundColorPalette.Count];
+                AddRow(++row, background, cells, FontSize, Color.Default);
             }
         }
 
