@@ -19,19 +19,19 @@ namespace Valraria
 
         }
         /// <summary>
-        /// Fetches one central's readings and replaces every grid row, blocking until the whole
-        /// response is read.
+        /// Fetches one central's readings without blocking the caller; once the whole response is
+        /// read, replaces every grid row if that central is still picked.
         /// </summary>
-        public void getjson(string nivel)
+        public async void getjson(string nivel)
         {
             try
             {
                 WebRequest webRequest = WebRequest.Create(String.Format("http://srt.levels.example/API/SensorLevel?central=" + nivel));
                 webRequest.ContentType = "application/json";
                 webRequest.Method = "GET";
-                using (HttpWebResponse httpWebResponse = webRequest.GetResponse() as HttpWebResponse)
+                using (HttpWebResponse httpWebResponse = await webRequest.GetResponseAsync() as HttpWebResponse)
                 {
-                    // Status codes that GetResponse does not throw for are only logged, leaving
+                    // Status codes that GetResponseAsync does not throw for are only logged, leaving
                     // the grid unchanged.
                     if (httpWebResponse.StatusCode != HttpStatusCode.OK)
                     {
@@ -42,11 +42,12 @@ namespace Valraria
                     {
                         using (StreamReader stream = new StreamReader(httpWebResponse.GetResponseStream()))
                         {
-                            var Json = stream.ReadToEnd();
+                            var Json = await stream.ReadToEndAsync();
                             // The body must be a JSON array; Newtonsoft matches keys to Niveles
                             // properties ignoring case.
                             var deserialized = JsonConvert.DeserializeObject<List<Niveles>>(Json);
-                            dgniveles.ItemsSource = deserialized;
+                            if (pickerNivel.SelectedItem as string == nivel)
+                                dgniveles.ItemsSource = deserialized;
                         }
                     }
                 }

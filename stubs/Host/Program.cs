@@ -25,6 +25,7 @@ namespace Valraria.Host
                 Console.WriteLine();
                 Console.WriteLine(central);
                 picker.SelectedIndex = picker.Items.IndexOf(central);
+                Platform.Run();
                 Print(grid);
             }
         }

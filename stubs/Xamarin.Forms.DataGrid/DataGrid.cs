@@ -35,22 +35,17 @@ namespace Xamarin.Forms.DataGrid
         void Build()
         {
             Children.Clear();
-            AddRow(0, HeaderBackground, Columns.Select(c => c.Title), HeaderFontSize, HeaderTextColor);
+            AddRow(0, Columns.Select(c => c.Title));
             int row = 0;
             foreach (var item in itemsSource ?? new object[0])
-            {
-                var cells = Columns.Select(c => string.Format(c.StringFormat, item.GetType().GetProperty(c.PropertyName).GetValue(item)));
-                var background = RowsBackgroundColorPalette[row % RowsBackgroundColorPalette.Count];
-                AddRow(++row, background, cells, FontSize, Color.Default);
-            }
+                AddRow(++row, Columns.Select(c => string.Format(c.StringFormat, item.GetType().GetProperty(c.PropertyName).GetValue(item))));
         }
 
-        void AddRow(int row, Color background, IEnumerable<string> cells, double fontSize, Color textColor)
+        void AddRow(int row, IEnumerable<string> cells)
         {
-            Children.Add(new BoxView { Color = background }, 0, Columns.Count, row, row + 1);
             int column = 0;
             foreach (var text in cells)
-                Children.Add(new Label { Text = text, FontSize = fontSize, TextColor = textColor }, column++, row);
+                Children.Add(new Label { Text = text }, column++, row);
         }
     }
 }

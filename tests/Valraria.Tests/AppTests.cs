@@ -66,8 +66,11 @@ namespace Valraria.Tests
             try
             {
                 picker.SelectedItem = "Rio Blanco";
+                Assert.Null(grid.ItemsSource);
+                Platform.Run();
                 Assert.Equal(RioBlanco, Rows(grid));
                 picker.SelectedItem = "Valdesia";
+                Platform.Run();
                 Assert.Equal(new[] { ("Embalse", "09:30", 145.02m) }, Rows(grid));
             }
             finally { server.Kill(); }
@@ -78,11 +81,12 @@ namespace Valraria.Tests
         {
             var (picker, grid) = OpenNiveles();
             var server = StartServer();
-            try { picker.SelectedItem = "Rio Blanco"; }
+            try { picker.SelectedItem = "Rio Blanco"; Platform.Run(); }
             finally { server.Kill(); server.WaitForExit(); }
             var output = new StringWriter();
             Console.SetOut(output);
             picker.SelectedItem = "Valdesia";
+            Platform.Run();
             Assert.Contains("Error fetching data", output.ToString());
             Assert.Equal(RioBlanco, Rows(grid));
         }
