@@ -9,7 +9,7 @@ namespace Valraria
             InitializeComponent();
 
             // The navigation bar shows this title and blue color above the tabbed page.
-            MainPage = new NavigationPage((new MainPage()))
+            MainPage = new NavigationPage(new MainPage())
             {
                 BarBackgroundColor = Color.FromHex("#0080FF"),
                 Title = "VALRARIA"
