@@ -26,7 +26,7 @@ namespace Valraria
         {
             try
             {
-                WebRequest webRequest = WebRequest.Create(String.Format("http://srt.levels.example/API/SensorLevel?central=" + nivel));
+                WebRequest webRequest = WebRequest.Create("http://srt.levels.example/API/SensorLevel?central=" + nivel);
                 webRequest.ContentType = "application/json";
                 webRequest.Method = "GET";
                 using (HttpWebResponse httpWebResponse = await webRequest.GetResponseAsync() as HttpWebResponse)
