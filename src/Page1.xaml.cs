@@ -22,11 +22,11 @@ namespace Valraria
         /// Fetches one central's readings without blocking the caller; once the whole response is
         /// read, replaces every grid row if that central is still picked.
         /// </summary>
-        public async void getjson(string nivel)
+        public async void getjson(string central)
         {
             try
             {
-                WebRequest webRequest = WebRequest.Create("http://srt.levels.example/API/SensorLevel?central=" + nivel);
+                WebRequest webRequest = WebRequest.Create("http://srt.levels.example/API/SensorLevel?central=" + central);
                 webRequest.ContentType = "application/json";
                 webRequest.Method = "GET";
                 using (HttpWebResponse httpWebResponse = await webRequest.GetResponseAsync() as HttpWebResponse)
@@ -42,11 +42,11 @@ namespace Valraria
                     {
                         using (StreamReader stream = new StreamReader(httpWebResponse.GetResponseStream()))
                         {
-                            var Json = await stream.ReadToEndAsync();
+                            var json = await stream.ReadToEndAsync();
                             // The body must be a JSON array; Newtonsoft matches keys to Niveles
                             // properties ignoring case.
-                            var deserialized = JsonConvert.DeserializeObject<List<Niveles>>(Json);
-                            if (pickerNivel.SelectedItem as string == nivel)
+                            var deserialized = JsonConvert.DeserializeObject<List<Niveles>>(json);
+                            if (pickerNivel.SelectedItem as string == central)
                                 dgniveles.ItemsSource = deserialized;
                         }
                     }
